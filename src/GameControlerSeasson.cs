@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameControlerSeasson : MonoBehaviour {
+
+	public static bool update;
+}

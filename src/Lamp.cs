@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Lamp : MonoBehaviour {
+
+	public static int lamp;
+}

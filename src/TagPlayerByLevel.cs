@@ -1,0 +1,6 @@
+public class TagPlayerByLevel {
+
+	public static string GetTagPlayer () {
+		return "Player";
+	}
+}
