@@ -3,6 +3,7 @@ using System;
 using PathologicalGames;
 using UnityEngine;
 
+ConfigHosts.Serve ("stubs/loaddata.json", 8750);
 Scene.Load ();
 var player = Scene.player.GetComponent<Collider2D> ();
 Scene.blood.SendMessage ("OnTriggerEnter2D", player);

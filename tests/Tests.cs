@@ -46,4 +46,22 @@ public class Tests {
 		new Demo ().Click ();
 		Assert.Contains ("Click", log.ToString ());
 	}
+
+	[Fact]
+	public void ConfigOffersTheUpdate () {
+		Assert.Contains ("ERROR", log.ToString ());
+		Assert.Equal ("1", PlayerPrefs.GetString ("OP1"));
+		Assert.False (LoadJSON.isConnected);
+		ConfigHosts.Serve ("../../../../stubs/loaddata.json", 8751);
+		Scene.loader.SendMessage ("Start");
+		Assert.Equal ("app1", PlayerPrefs.GetString ("AppIDAdmobAndroid"));
+		var dialog = Scene.dialog.GetComponent<TweenScale> ();
+		Assert.Equal (dialog.to, dialog.value);
+		var loader = Scene.loader.GetComponent<LoadJSON> ();
+		loader.UpdateButton ();
+		Assert.Contains ("OpenURL http://store.example/game", log.ToString ());
+		loader.CancelButton ();
+		Assert.Equal (dialog.from, dialog.value);
+		Assert.False (LoadJSON.isConnected);
+	}
 }
