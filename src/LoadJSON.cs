@@ -37,7 +37,8 @@ public class LoadJSON : MonoBehaviour
         {
             System.IO.Stream recReply;
             var recRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
-            var recResponse = (System.Net.HttpWebResponse)recRequest.GetResponse();
+            recRequest.Timeout = 5000;
+            using var recResponse = (System.Net.HttpWebResponse)recRequest.GetResponse();
             recReply = recResponse.GetResponseStream();
             var recRead = new System.IO.StreamReader(recReply).ReadToEnd();
             return true;
