@@ -35,12 +35,10 @@ public class LoadJSON : MonoBehaviour
     {
         try
         {
-            System.IO.Stream recReply;
-            var recRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
+            var recRequest = System.Net.WebRequest.Create(url);
             recRequest.Timeout = 5000;
-            using var recResponse = (System.Net.HttpWebResponse)recRequest.GetResponse();
-            recReply = recResponse.GetResponseStream();
-            var recRead = new System.IO.StreamReader(recReply).ReadToEnd();
+            using var recResponse = recRequest.GetResponse();
+            new System.IO.StreamReader(recResponse.GetResponseStream()).ReadToEnd();
             return true;
         }
         catch (Exception e)
