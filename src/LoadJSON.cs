@@ -104,7 +104,7 @@ public class LoadJSON : MonoBehaviour
         PlayerPrefs.SetString("PopupAdmobAndroid", popupAdmobAndroid);
         PlayerPrefs.SetString("RewardAdmobAndroid", rewardAdmobAndroid);
 
-        if (isConnected && currentVersion < Convert.ToInt16(versionCode.ToString()))
+        if (isConnected && currentVersion < Convert.ToInt16(versionCode))
         {
             DialogUpdate();
         }
